@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CameraMove : MonoBehaviour {
+	
+	public float currentHeight;
+}
