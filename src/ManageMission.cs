@@ -50,7 +50,6 @@ public class ManageMission : MonoBehaviour {
 			int num = Utils.MissionGetPosFromId(currentMissionStart.ID);
 			Config.currentMISSION = Config.AllMissions[num];
 			Config.nbMission = currentMissionStart.nbMission;
-			SetupMission(true);
 			if(DirectWin)
 				Invoke("WinMission",5f);
 			if(DirectLost)
