@@ -161,7 +161,7 @@ public static class Game
 			OnOff(GameObject.Find("WinBox").GetComponent<WinGui>().isShow), OnOff(GameObject.Find("LostBox").GetComponent<LostGui>().isShow),
 			write.isShow ? "\"" + write.text + "\"" : "none", OnOff(Controls.activeSelf), OnOff(GameObject.Find("MapButton").GetComponent<MapGui>().isActive),
 			OnOff(Markers.All(m => m.gameObject.activeSelf)), OnOff(Stars.transform.Cast<Transform>().All(s => s.gameObject.activeSelf)),
-			Config.currentMISSION != null && GameObject.Find("M" + Config.currentMISSION.Id + "-prefab") ? "in scene" : "none",
+			current != null && GameObject.Find("M" + current.Id + "-prefab") ? "in scene" : "none",
 			string.Join(",", Mission.tabStar));
 	}
 
