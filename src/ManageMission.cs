@@ -33,12 +33,12 @@ public class ManageMission : MonoBehaviour {
 		myMap = GameObject.Find("MapButton").GetComponent<MapGui>();
 		allMission = GetComponentsInChildren<StartMission>();
 		myPlayer = GameObject.Find("Player").transform;
-		playerMove = (PlayerMove) myPlayer.GetComponent(typeof(PlayerMove));
+		playerMove = myPlayer.GetComponent<PlayerMove>();
 		myLoadingMissionGui = GameObject.Find("LoadingMissionBox").GetComponent<LoadingMissionGui>();
 		myWinGui = GameObject.Find("WinBox").GetComponent<WinGui>();
 		myLostGui = GameObject.Find("LostBox").GetComponent<LostGui>();
 		allControl = GameObject.Find("AllControls");
-		myWrite =(Write) GameObject.Find("Main Camera").GetComponent(typeof(Write));
+		myWrite = GameObject.Find("Main Camera").GetComponent<Write>();
 		myCarControl = myPlayer.GetComponent<CarControl>();
 		starsMain = GameObject.Find("MainStars").GetComponent<StarsMain>();
 		
