@@ -47,8 +47,7 @@ public class ManageMission : MonoBehaviour {
 		if(DirectLaunch)
 		{
 			currentMissionStart = TestMission;
-			int num = Utils.MissionGetPosFromId(currentMissionStart.ID);
-			Config.currentMISSION = Config.AllMissions[num];
+			Config.currentMISSION = Config.AllMissions[Utils.MissionGetPosFromId(currentMissionStart.ID)];
 			Config.nbMission = currentMissionStart.nbMission;
 			if(DirectWin)
 				Invoke("WinMission",5f);
@@ -94,9 +93,8 @@ public class ManageMission : MonoBehaviour {
 		audio.Play();
 		
 		currentMissionStart = thisMission;
-		int num = Utils.MissionGetPosFromId(thisMission.ID);
 		
-		Config.currentMISSION = Config.AllMissions[num];
+		Config.currentMISSION = Config.AllMissions[Utils.MissionGetPosFromId(thisMission.ID)];
 		Config.nbMission = thisMission.nbMission;
 		
 		playerMove.Reset(false);
