@@ -21,7 +21,7 @@ public class ManageMission : MonoBehaviour {
 
 	public int[] tabStar;
 	
-	[HeaderAttribute("DEBUG")]
+	[Header("DEBUG")]
 	public bool DirectLaunch = false;
 	public StartMission TestMission;
 	public bool DontSpawnMission = false;
