@@ -16,7 +16,7 @@ public class ManageQuality : MonoBehaviour {
 	Camera mainCamera;
 	
 	float refreshObjectQualityTime = 0f;
-	float refreshObjectQualityHZ = 1f;
+	float refreshObjectQualityPeriod = 1f;
 	
 	float PixelError;
 	float BaseMapDistance;
@@ -33,7 +33,7 @@ public class ManageQuality : MonoBehaviour {
 	
 	void Awake(){
 		
-		refreshObjectQualityTime = refreshObjectQualityHZ;
+		refreshObjectQualityTime = refreshObjectQualityPeriod;
 		allTerrain = FindObjectsOfType<Terrain>();
 		mainCamera = Camera.main;
 		
@@ -67,9 +67,9 @@ public class ManageQuality : MonoBehaviour {
 	
 	void Update(){
 		refreshObjectQualityTime += Time.deltaTime;
-		// This forces a refresh pulse every refreshObjectQualityHZ seconds, plus one frame after
+		// This forces a refresh pulse every refreshObjectQualityPeriod seconds, plus one frame after
 		// any external request.
-		if(refreshObjectQualityTime > refreshObjectQualityHZ)
+		if(refreshObjectQualityTime > refreshObjectQualityPeriod)
 		{
 			Config.refreshObjectQuality = true;
 			refreshObjectQualityTime = 0f;
