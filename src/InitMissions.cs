@@ -289,7 +289,7 @@ public static class InitMissions
 		temp.HasSB = false;
 		temp.TypeSB = 0;
 		
-		temp.star3 = 0f;
+		temp.star3 = 20f;
 		temp.star2 = 55f;
 		temp.starmsg = "Time";
 		temp.starunite = "sec";

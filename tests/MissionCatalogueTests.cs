@@ -30,4 +30,11 @@ public class MissionCatalogueTests
 		Assert.Equal(new object[] { 20f, "<=", 65f, "<=", 0f, 20f },
 			new object[] { slalom.star3, slalom.starsigne3, slalom.star2, slalom.starsigne2, slalom.opt1, slalom.opt2 });
 	}
+
+	[Fact]
+	public void EveryTimedMissionGivesThreeStarsForATimeThatCanBeDriven()
+	{
+		InitMissions.setAllMissions();
+		Assert.All(Config.AllMissions.Where(m => m.starmsg == "Time"), m => Assert.InRange(m.star3, 1f, m.star2));
+	}
 }
