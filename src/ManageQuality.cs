@@ -101,7 +101,7 @@ public class ManageQuality : MonoBehaviour {
 		if(i<0.5f)
 		{
 			Fog = false;
-			Anisotropic = true;
+			Anisotropic = false;
 		}
 		
 		foreach(Terrain tmpTer in allTerrain){

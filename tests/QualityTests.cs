@@ -5,10 +5,10 @@ using Xunit;
 public class QualityTests
 {
 	[Theory]
-	[InlineData(-1, new float[] { 100f, 200f, 500f, 20f, 10f, 0f, 0f, 1500f, 300f }, RenderingPath.VertexLit)]
-	[InlineData(0, new float[] { 20f, 250f, 1250f, 30f, 15f, 0f, 0f, 2500f, 500f }, RenderingPath.Forward)]
-	[InlineData(1, new float[] { 10f, 300f, 2000f, 40f, 20f, 1f, 150f, 3000f, 600f }, RenderingPath.Forward)]
-	public void EachQualityTakesItsValuesFromTheTables(int quality, float[] values, RenderingPath path)
+	[InlineData(-1, new float[] { 100f, 200f, 500f, 20f, 10f, 0f, 0f, 1500f, 300f }, RenderingPath.VertexLit, AnisotropicFiltering.Disable)]
+	[InlineData(0, new float[] { 20f, 250f, 1250f, 30f, 15f, 0f, 0f, 2500f, 500f }, RenderingPath.Forward, AnisotropicFiltering.Enable)]
+	[InlineData(1, new float[] { 10f, 300f, 2000f, 40f, 20f, 1f, 150f, 3000f, 600f }, RenderingPath.Forward, AnisotropicFiltering.Enable)]
+	public void EachQualityTakesItsValuesFromTheTables(int quality, float[] values, RenderingPath path, AnisotropicFiltering anisotropic)
 	{
 		RenderSettings.fog = true;
 		QualitySettings.anisotropicFiltering = AnisotropicFiltering.Disable;
@@ -21,7 +21,7 @@ public class QualityTests
 				terrain.treeCrossFadeLength, terrain.detailObjectDensity, terrain.detailObjectDistance, camera.farClipPlane, Config.ObjectDistance });
 		}
 		Assert.Equal(path, camera.renderingPath);
-		Assert.Equal((false, AnisotropicFiltering.Enable), (RenderSettings.fog, QualitySettings.anisotropicFiltering));
+		Assert.Equal((false, anisotropic), (RenderSettings.fog, QualitySettings.anisotropicFiltering));
 	}
 
 	[Fact]
